@@ -60,9 +60,11 @@ namespace SilverlightApplication1.Example
                 if (!File.Exists(new SqliteConnectionStringBuilder(context.Connection.ConnectionString).DataSource))
                 {
                     context.Connection.Open();
-                    var command = context.Connection.CreateCommand();
-                    command.CommandText = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Northwind.sql"));
-                    command.ExecuteNonQuery();
+                    using (var command = context.Connection.CreateCommand())
+                    {
+                        command.CommandText = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Northwind.sql"));
+                        command.ExecuteNonQuery();
+                    }
                 }
             }
         }

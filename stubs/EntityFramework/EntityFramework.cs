@@ -135,15 +135,16 @@ namespace System.Data.Objects
         // An int key left at 0 is the store's to assign, as an identity column's was.
         private void Write(EntityObject entity)
         {
+            var scalars = Scalars(entity.GetType());
             var keys = Keys(entity.GetType());
             var identity = keys.Length == 1 && keys[0].GetValue(entity) is 0 ? keys[0] : null;
-            var columns = Scalars(entity.GetType()).Except(keys).ToArray();
+            var columns = scalars.Except(keys).ToArray();
             var where = " WHERE " + string.Join(" AND ", keys.Select((key, i) => key.Name + " = @p" + i));
             string sql;
             PropertyInfo[] values;
             if (entity.EntityState == EntityState.Added)
             {
-                values = Scalars(entity.GetType()).Where(property => property != identity).ToArray();
+                values = scalars.Where(property => property != identity).ToArray();
                 sql = "INSERT INTO " + entity.EntitySetName + " (" + string.Join(", ", values.Select(property => property.Name)) + ") VALUES ("
                     + string.Join(", ", values.Select((property, i) => "@p" + i)) + ")" + (identity == null ? "" : " RETURNING " + identity.Name);
             }
