@@ -1,6 +1,7 @@
 namespace SilverlightApplication1.Tests
 {
     using System;
+    using System.ComponentModel.DataAnnotations;
     using System.IO;
     using System.Linq;
     using System.ServiceModel.DomainServices.Server;
@@ -88,6 +89,11 @@ namespace SilverlightApplication1.Tests
             Assert.Equal(new int?[] { 5, 7 }, rows.Select(row => row.EmployeeID));
             Assert.Equal(new DateTime?[] { null, new DateTime(2026, 12, 1) }, rows.Select(row => row.OrderDate));
             Assert.Equal(new[] { 14m, 9.8m }, rows.Select(row => row.UnitPrice));
+            // Each row keeps its one key from load to load, and a client can set it.
+            var keys = typeof(OrdersAndOrderDetails).GetProperties().Where(property => property.IsDefined(typeof(KeyAttribute), false)).ToArray();
+            Func<OrdersAndOrderDetails, string> key = row => string.Join(",", keys.Select(property => property.GetValue(row)));
+            Assert.All(keys, property => Assert.True(property.CanWrite));
+            Assert.Equal(rows.Select(key).Distinct(), Query(service => service.GetOrdersAndOrderDetails()).OrderBy(row => row.ProductID).Select(key));
         }
 
         [Fact]

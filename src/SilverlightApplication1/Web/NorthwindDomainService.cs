@@ -132,14 +132,15 @@ select new OrdersAndOrderDetails() { OrderID = order_Detail.OrderID, ProductID =
         }
         
         				[Microsoft.VisualStudio.ServiceModel.DomainServices.Intellisense.SourceInfo(FileName="C:\\Temp\\New folder (34)\\SilverlightApplication1\\SilverlightApplication1.Web\\NorthwindDomainService.cs", Line=153, Column=8)]
-        [Key()]
         [Display(AutoGenerateField = false)]
         public System.Guid ID { get; } = Guid.NewGuid();
         
         				[Microsoft.VisualStudio.ServiceModel.DomainServices.Intellisense.SourceInfo(FileName="C:\\Temp\\New folder (34)\\SilverlightApplication1\\SilverlightApplication1.Web\\NorthwindDomainService.cs", Line=155, Column=8)]
+        [Key()]
         public int OrderID { get; set; }
         
         				[Microsoft.VisualStudio.ServiceModel.DomainServices.Intellisense.SourceInfo(FileName="C:\\Temp\\New folder (34)\\SilverlightApplication1\\SilverlightApplication1.Web\\NorthwindDomainService.cs", Line=156, Column=8)]
+        [Key()]
         public int ProductID { get; set; }
         
         				[Microsoft.VisualStudio.ServiceModel.DomainServices.Intellisense.SourceInfo(FileName="C:\\Temp\\New folder (34)\\SilverlightApplication1\\SilverlightApplication1.Web\\NorthwindDomainService.cs", Line=157, Column=8)]
