@@ -49,6 +49,8 @@ namespace System.Data.Objects
 
         public DbConnection Connection { get; }
 
+        public ObjectStateManager ObjectStateManager { get; } = new ObjectStateManager();
+
         public ObjectSet<TEntity> CreateObjectSet<TEntity>(string entitySetName) where TEntity : EntityObject, new()
         {
             return new ObjectSet<TEntity>(this, entitySetName);
@@ -169,6 +171,15 @@ namespace System.Data.Objects
                     throw new DBConcurrencyException("Store update, insert, or delete statement affected an unexpected number of rows (0).");
                 }
             }
+        }
+    }
+
+    public class ObjectStateManager
+    {
+        // The entity is one the context tracks; SaveChanges writes it in its new state.
+        public void ChangeObjectState(object entity, EntityState entityState)
+        {
+            ((EntityObject)entity).EntityState = entityState;
         }
     }
 

@@ -32,6 +32,10 @@ namespace SilverlightApplication1.Web
             {
                 this.ObjectContext.Customers.AddObject(customer);
             }
+            else
+            {
+                this.ObjectContext.ObjectStateManager.ChangeObjectState(customer, EntityState.Added);
+            }
         }
         
         				[Microsoft.VisualStudio.ServiceModel.DomainServices.Intellisense.SourceInfo(FileName="C:\\Temp\\New folder (34)\\SilverlightApplication1\\SilverlightApplication1.Web\\NorthwindDomainService.cs", Line=45, Column=8)]
@@ -64,6 +68,10 @@ namespace SilverlightApplication1.Web
             {
                 this.ObjectContext.Orders.AddObject(order);
             }
+            else
+            {
+                this.ObjectContext.ObjectStateManager.ChangeObjectState(order, EntityState.Added);
+            }
         }
         
         				[Microsoft.VisualStudio.ServiceModel.DomainServices.Intellisense.SourceInfo(FileName="C:\\Temp\\New folder (34)\\SilverlightApplication1\\SilverlightApplication1.Web\\NorthwindDomainService.cs", Line=81, Column=8)]
@@ -95,6 +103,10 @@ namespace SilverlightApplication1.Web
             if ((order_Detail.EntityState == EntityState.Detached))
             {
                 this.ObjectContext.Order_Details.AddObject(order_Detail);
+            }
+            else
+            {
+                this.ObjectContext.ObjectStateManager.ChangeObjectState(order_Detail, EntityState.Added);
             }
         }
         
