@@ -60,6 +60,14 @@ namespace SilverlightApplication1.Tests
             Assert.Equal("ANATR", saved.CustomerID);
             Assert.Null(saved.EmployeeID);
             Assert.Equal(new DateTime(2026, 12, 1), saved.OrderDate);
+            using (var service = new NorthwindDomainService())
+            {
+                // An order the service tracks, removed by another request, is inserted again.
+                var tracked = service.GetOrders().Single();
+                Submit(DomainOperation.Delete, new Order { OrderID = order.OrderID });
+                service.Submit(new ChangeSet(new[] { new ChangeSetEntry(tracked, null, DomainOperation.Insert) }));
+            }
+            Assert.Equal("ANATR", Query(service => service.GetOrders()).Single().CustomerID);
             Submit(DomainOperation.Delete, new Order { OrderID = order.OrderID });
             Assert.Empty(Query(service => service.GetOrders()));
         }
@@ -73,6 +81,13 @@ namespace SilverlightApplication1.Tests
             Submit(DomainOperation.Update, Order_Detail.CreateOrder_Detail(order.OrderID, 11, 12.5m, 6, 0.1f));
             var saved = Query(service => service.GetOrder_Details()).Single();
             Assert.Equal((12.5m, (short)6, 0.1f), (saved.UnitPrice, saved.Quantity, saved.Discount));
+            using (var service = new NorthwindDomainService())
+            {
+                var tracked = service.GetOrder_Details().Single();
+                Submit(DomainOperation.Delete, Order_Detail.CreateOrder_Detail(order.OrderID, 11, 0m, 0, 0f));
+                service.Submit(new ChangeSet(new[] { new ChangeSetEntry(tracked, null, DomainOperation.Insert) }));
+            }
+            Assert.Equal(12.5m, Query(service => service.GetOrder_Details()).Single().UnitPrice);
             Submit(DomainOperation.Delete, Order_Detail.CreateOrder_Detail(order.OrderID, 11, 0m, 0, 0f));
             Assert.Empty(Query(service => service.GetOrder_Details()));
         }
