@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using DA = System.ComponentModel.DataAnnotations;
 
 namespace SilverlightApplication1.Web
 {
